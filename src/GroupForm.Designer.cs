@@ -29,7 +29,6 @@ namespace VeldaNix
             // manageGroupLabel
             // 
             this.manageGroupLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.manageGroupLabel.Enabled = false;
             this.manageGroupLabel.Image = ((System.Drawing.Image)(resources.GetObject("manageGroupLabel.Image")));
             this.manageGroupLabel.Location = new System.Drawing.Point(166, 11);
             this.manageGroupLabel.Name = "manageGroupLabel";
