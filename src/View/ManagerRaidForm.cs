@@ -6,9 +6,9 @@ namespace VeldaNix.View
 {
     public partial class ManagerRaidForm : Form
     {
+        // The main window is handed in by GroupForm; this dialog needs nothing of it.
         public ManagerRaidForm(InitForm initForm)
         {
-            this.initForm = initForm;
             InitializeComponent();
         }
 
@@ -47,7 +47,6 @@ namespace VeldaNix.View
         DllDefine.Controller[] controllers;
         CommonFunction.DiskInfoForGUI[] diskInfoForGUI;
         StringMapping getStringFunctions = new StringMapping();
-        InitForm initForm;
         #endregion
     }
 }
