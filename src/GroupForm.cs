@@ -183,17 +183,18 @@ namespace VeldaNix
             {
                 int trimLength = 0;
                 
-                /* 計算modelNameByteArray有幾個不等於空白鍵的byte */
+                /* 計算到最後一個不等於空白鍵的byte為止的長度 */
                 for(int index=0 ; index < modelNameByteArray.Length ; index++)
                 {
                     // The value must be at least 41 bytes long, because every index of
                     // modelNameByteArray is read from it.
                     if(value[index] != ' ')
                     {
-                        trimLength += 1;
+                        trimLength = index + 1;
                     }
                 }
 
+                Array.Clear(modelNameByteArray, 0, modelNameByteArray.Length);
                 Array.Copy(value, modelNameByteArray, trimLength);
                 // NUL padding is stripped first so that Trim can reach any whitespace before it.
                 modelNameString = Encoding.UTF8.GetString(modelNameByteArray).TrimEnd('\0').Trim();
@@ -303,6 +304,7 @@ namespace VeldaNix
                 // was cancelled.
                 initForm.StartMonitor();
             }
+            addSpareForm.Dispose();
 
         }
         #endregion

@@ -107,6 +107,9 @@ public class VeldaNixTests
         Encoding.UTF8.GetBytes(" Vol A  ", 0, 8, name, 0);
         GroupForm tile = new GroupForm(null) { UpdateAllControllersInfo = controllers, ModelName = name, Capacity = 1, State = 3 };
         Assert.Equal("Vol A\nRAID1 (P1)–Normal\n1 GB", Text(tile));
+        tile.ModelName = Encoding.UTF8.GetBytes("B C".PadRight(41));
+        tile.State = 3;
+        Assert.Equal("B C\nRAID1 (P1)–Normal\n1 GB", Text(tile));
     }
 
     [Fact]
