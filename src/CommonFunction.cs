@@ -11,6 +11,9 @@ namespace VeldaNix
             public string Model; // null: no disk
             public ulong Capacity; // GB
             public int Group; // RAID index, -1: free
+
+            // 對話框的一行, 例如 "P1  WD20EFRX  2000 GB"
+            public override string ToString() => string.Format("P{0}  {1}  {2} GB", Port + 1, Model, Capacity);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace VeldaNix.View
                 if (disk.Model != null && disk.Group < 0)
                 {
                     freePorts.Add(disk.Port);
-                    diskListBox.Items.Add(String.Format("P{0}  {1}  {2} GB", disk.Port + 1, disk.Model, disk.Capacity));
+                    diskListBox.Items.Add(disk.ToString());
                 }
             }
         }

@@ -27,7 +27,7 @@ namespace VeldaNix.View
             {
                 if (disk.Group == targetGroupIndex)
                 {
-                    text += String.Format("\nP{0}  {1}  {2} GB", disk.Port + 1, disk.Model, disk.Capacity);
+                    text += "\n" + disk;
                 }
             }
             groupLabel.Text = text;
