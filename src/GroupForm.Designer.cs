@@ -21,8 +21,8 @@ namespace VeldaNix
             this.manageGroupLabel = new System.Windows.Forms.Label();
             this.warnIconLabel = new System.Windows.Forms.Label();
             this.groupInfoLabel = new System.Windows.Forms.Label();
-            this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.backgroundWorker2 = new System.ComponentModel.BackgroundWorker();
+            this.deleteRaidWorker = new System.ComponentModel.BackgroundWorker();
+            this.addSpareWorker = new System.ComponentModel.BackgroundWorker();
             this.addSpareBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -57,13 +57,13 @@ namespace VeldaNix
             this.groupInfoLabel.Text = "diskGroup";
             this.groupInfoLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // backgroundWorker1
+            // deleteRaidWorker
             // 
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.deleteRaidWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.deleteRaidWorker_DoWork);
             // 
-            // backgroundWorker2
+            // addSpareWorker
             // 
-            this.backgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker2_DoWork);
+            this.addSpareWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.addSpareWorker_DoWork);
             // 
             // addSpareBtn
             // 
@@ -101,8 +101,8 @@ namespace VeldaNix
         private System.Windows.Forms.Label manageGroupLabel;
         private System.Windows.Forms.Label warnIconLabel;
         private System.Windows.Forms.Label groupInfoLabel;
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private System.ComponentModel.BackgroundWorker backgroundWorker2;
+        private System.ComponentModel.BackgroundWorker deleteRaidWorker;
+        private System.ComponentModel.BackgroundWorker addSpareWorker;
         private System.Windows.Forms.Button addSpareBtn;
     }
 }

@@ -243,7 +243,7 @@ namespace VeldaNix
 
         #region -------- | form event | --------
         #region -------- | 1. AddSparebackground worker | --------
-        private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
+        private void addSpareWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // The device change is sent only once monitoring has actually stopped, so it does not
             // overlap with polling.
@@ -294,7 +294,7 @@ namespace VeldaNix
                 initForm.StopMonitor();
                 // The worker is started before ShowDialog because ShowDialog blocks until the
                 // progress form closes.
-                backgroundWorker2.RunWorkerAsync();
+                addSpareWorker.RunWorkerAsync();
 
                 progress.status = String.Format("{0}", LocalLanguage.AddSpareDiskString);
                 progress.sleepMs = 100;
@@ -326,7 +326,7 @@ namespace VeldaNix
             if (DialogResult.Yes == dr)
             {
                 initForm.StopMonitor();
-                backgroundWorker1.RunWorkerAsync();
+                deleteRaidWorker.RunWorkerAsync();
 
                 progress.status = String.Format("{0}「{1}」", LocalLanguage.DeletingRaidString,Encoding.UTF8.GetString(controllers[targetControllerIndex].RAID[targetGroupIndex].ModelName).TrimEnd('\0').Trim());
                 progress.sleepMs = 100;
@@ -336,7 +336,7 @@ namespace VeldaNix
             }
         }
 
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void deleteRaidWorker_DoWork(object sender, DoWorkEventArgs e)
         {
 
             if(!initForm.WaitMonitor())
