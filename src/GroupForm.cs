@@ -122,25 +122,25 @@ namespace VeldaNix
             {
                 switch (value)
                 {
-                    case (byte)0:
+                    case 0:
                         stateString = LocalLanguage.BrokenString;
                         break;
-                    case (byte)1:
+                    case 1:
                         stateString = LocalLanguage.DegradeString;
                         break;
-                    case (byte)2:
+                    case 2:
                         stateString = LocalLanguage.RebuildingString;
                         break;
-                    case (byte)3:
+                    case 3:
                         stateString = LocalLanguage.NormalString;
                         break;
-                    case (byte)4:
+                    case 4:
                         stateString = "Demage";
                         break;
-                    case (byte)5:
+                    case 5:
                         stateString = "Expansion";
                         break;
-                    case (byte)6:
+                    case 6:
                         stateString = "Backup";
                         break;
                     default:
@@ -153,7 +153,7 @@ namespace VeldaNix
                 GroupInfoSetting(value);
 
                 // 若是 group 的狀態為 healthy, warnIcon要隱藏
-                if (value == (byte)3)
+                if (value == 3)
                 {
                     warnIconLabel.Hide();
                 }
@@ -163,7 +163,7 @@ namespace VeldaNix
                 }
 
                 // warnIconLabel 的模丟設定
-                if ( (value== (byte)1) || (value == (byte)2) )
+                if ( (value== 1) || (value == 2) )
                 {
                     warnIconLabel.Image = Properties.Resources.icon_noti_alart;
                 }
@@ -219,8 +219,7 @@ namespace VeldaNix
             string raidPortLevel=getStringFunctions.GetRaidPortLevelString(controllers[targetControllerIndex].RAID[targetGroupIndex]);
             // rebuildingDisk is zero-based and is shown one-based. For example, disk 0 at 45
             // percent shows as DiskString followed by "1: 45%".
-            string tmp = " ("+LocalLanguage.DiskString+ Convert.ToString(rebuildingDisk+1) + ": "+Convert.ToString(percentage)+ "%)";
-            groupInfoLabel.Text = modelNameString + "\n" + raidPortLevel + "–" + stateString + tmp + "\n" + capacityString;
+            groupInfoLabel.Text = modelNameString + "\n" + raidPortLevel + "–" + stateString + " ("+LocalLanguage.DiskString+ Convert.ToString(rebuildingDisk+1) + ": "+Convert.ToString(percentage)+ "%)\n" + capacityString;
         }
 
         private void GroupInfoSetting(byte state)
@@ -296,7 +295,7 @@ namespace VeldaNix
                 // progress form closes.
                 addSpareWorker.RunWorkerAsync();
 
-                progress.status = String.Format("{0}", LocalLanguage.AddSpareDiskString);
+                progress.status = LocalLanguage.AddSpareDiskString;
                 progress.sleepMs = 100;
                 progress.ShowDialog();
 
