@@ -373,7 +373,7 @@ namespace VeldaNix
         // 兩張卡的訊息
         DllDefine.Controller[] controllers = new DllDefine.Controller[8];
         byte[] modelNameByteArray = new byte[41];
-        CommonFunction.DiskInfoForGUI[] diskInforForGUI = new CommonFunction.DiskInfoForGUI[5];
+        CommonFunction.DiskInfoForGUI[] diskInforForGUI = new CommonFunction.DiskInfoForGUI[DllDefine.MaxPort];
 
         // 指定group在裝置中處於的Array index
         int targetGroupIndex;
